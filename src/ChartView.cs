@@ -119,7 +119,7 @@ namespace PCinfo
 			// Autres variables
 			double mn = getMin();
 			double mx = getMax();
-			if( mx == 0 ) {
+			if( mx == mn ) {
 				return;
 			}
 
@@ -130,8 +130,8 @@ namespace PCinfo
 			Pen p2 = new Pen(color2,1.0f);
 
 			// Tracer la ligne de la valeur moyenne
-			int xm = this.Width - (this.Width / values.Length) * (int)nbValues;
-			int ym = (int)(this.Height - (averageValue-mn)*(this.Height/mx));
+			int xm = this.Width - this.Width * (int)nbValues / values.Length;
+			int ym = (int)(this.Height - (averageValue-mn)*(this.Height/(mx-mn)));
 			e.Graphics.DrawLine(p1,xm,ym,Width,ym);
 
 			// Tracer toutes les valeurs
@@ -139,13 +139,13 @@ namespace PCinfo
 			{
 				// Point courant
 				double val = values[(((int)pos - 1 - i) + values.Length) % values.Length];
-				int x = this.Width - (this.Width / values.Length) * i;
-				int y = (int)(Height - (val-mn)*(Height/mx));
+				int x = this.Width - this.Width * i / values.Length;
+				int y = (int)(Height - (val-mn)*(Height/(mx-mn)));
 
 				// Point suivant
 				double val2 = values[(((int)pos - 1 - (i+1)) + values.Length) % values.Length];
-				int x2 = this.Width - (this.Width / values.Length) * (i+1);
-				int y2 = (int)(Height - (val2-mn)*(Height/mx));
+				int x2 = this.Width - this.Width * (i+1) / values.Length;
+				int y2 = (int)(Height - (val2-mn)*(Height/(mx-mn)));
 
 				e.Graphics.DrawLine(p2,x,y,x2,y2);
 			}

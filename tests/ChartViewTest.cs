@@ -69,8 +69,8 @@ namespace PCinfo
       Assert.AreEqual(4, chart.getMin());
     }
 
-    // Counts the pixels of a paint of the chart on black that are drawn in that color (color1 blue, color2 red)
-    int PaintedPixels(Predicate<Color> drawn)
+    // Counts the pixels of a paint of the chart on black, in its top left width x height, that are drawn in that color (color1 blue, color2 red)
+    int PaintedPixels(Predicate<Color> drawn, int width = 90, int height = 90)
     {
       chart.color1 = Color.Blue;
       chart.color2 = Color.Red;
@@ -81,8 +81,8 @@ namespace PCinfo
         g.Clear(Color.Black);
         typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance)
           .Invoke(chart, new object[] { new PaintEventArgs(g, new Rectangle(0, 0, 90, 90)) });
-        for (int x = 0; x < 90; x++) {
-          for (int y = 0; y < 90; y++) {
+        for (int x = 0; x < width; x++) {
+          for (int y = 0; y < height; y++) {
             if (drawn(b.GetPixel(x, y))) n++;
           }
         }
@@ -97,6 +97,20 @@ namespace PCinfo
       Assert.AreEqual(0, PaintedPixels(delegate(Color c) { return c.ToArgb() != Color.Black.ToArgb(); }));
       chart.Add(8);
       Assert.That(PaintedPixels(delegate(Color c) { return c.R > 0; }), Is.GreaterThan(0));
+    }
+
+    [Test]
+    public void PaintSpansTheRangeAndTheWidth()
+    {
+      chart.NullAsMinimum = false;
+      chart.Add(50);
+      chart.Add(60);  // the 60 is plotted at the top
+      Assert.That(PaintedPixels(delegate(Color c) { return c.R > 0; }, 90, 10), Is.GreaterThan(0));
+      chart.MaxValues = 200;  // more values than pixels
+      for (int i = 0; i < 40; i++) {
+        chart.Add(i % 2 * 10);
+      }
+      Assert.That(PaintedPixels(delegate(Color c) { return c.R > 0; }, 80, 90), Is.GreaterThan(0));
     }
   }
 }
