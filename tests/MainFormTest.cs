@@ -161,6 +161,14 @@ namespace PCinfo
       } finally {
         Stop(next);
       }
+      Registry.CurrentUser.OpenSubKey(@"Software\PCInfo", true).SetValue("Interface", "a removed interface");
+      next = Start(false);
+      try {
+        MenuItem(next, 0).MenuItems[0].PerformClick();
+        Assert.IsTrue(MenuItem(next, 0).MenuItems[0].Checked);
+      } finally {
+        Stop(next);
+      }
     }
 
     [Test]

@@ -149,7 +149,7 @@ namespace PCinfo
         miI.Checked = false;
       }
 
-      nwInfo.StaticTimer.Elapsed -= new ElapsedEventHandler(OnTimer);
+      if (nwInfo != null) nwInfo.StaticTimer.Elapsed -= new ElapsedEventHandler(OnTimer);
       nwInfo = new NetworkInfo(mi.Text);
       nwInfo.StaticTimer.Elapsed += new ElapsedEventHandler(OnTimer);
 
