@@ -86,12 +86,11 @@ namespace PCinfo
 			long currentUploadBytes;
 			long currentDownloadBytes;
 
-			CounterSample csU = uploadCounter.NextSample();
-			currentUploadBytes = csU.RawValue;
+			currentUploadBytes = uploadCounter.NextSample().RawValue;
 			currentDownloadBytes = downloadCounter.NextSample().RawValue;
 
-			iAvg = ((long)iAvg == (arAvgUpload.Length - 1)) ? 0 : iAvg + 1;
-			if ((long)iAvg == (arAvgUpload.Length - 1)) bAvg = true;
+			iAvg = (iAvg == (arAvgUpload.Length - 1)) ? 0 : iAvg + 1;
+			if (iAvg == (arAvgUpload.Length - 1)) bAvg = true;
 
 			arAvgUpload[iAvg] = ((2 * (currentUploadBytes - uploadBytes)) / 1024.0);
 			arAvgDownload[iAvg]= ((2 * (currentDownloadBytes - downloadBytes)) / 1024.0);
