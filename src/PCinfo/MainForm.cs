@@ -340,7 +340,7 @@ namespace PCinfo
       ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
       this.SuspendLayout();
       // 
-      // this.chartViewCpu
+      // chartViewCpu
       // 
       this.chartViewCpu.BackColor = System.Drawing.Color.Black;
       this.chartViewCpu.Enabled = false;
@@ -351,7 +351,7 @@ namespace PCinfo
       this.chartViewCpu.Size = new System.Drawing.Size(150, 100);
       this.chartViewCpu.TabIndex = 0;
       // 
-      // this.lblMaxCpu
+      // lblMaxCpu
       // 
       this.lblMaxCpu.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
       this.lblMaxCpu.Location = new System.Drawing.Point(162, 10);
@@ -362,7 +362,7 @@ namespace PCinfo
       this.lblMaxCpu.Text = "label1";
       this.lblMaxCpu.Click += new System.EventHandler(this.MainFormClick);
       // 
-      // this.lblMinCpu
+      // lblMinCpu
       // 
       this.lblMinCpu.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
       this.lblMinCpu.Location = new System.Drawing.Point(162, 99);
@@ -373,7 +373,7 @@ namespace PCinfo
       this.lblMinCpu.Text = "label2";
       this.lblMinCpu.Click += new System.EventHandler(this.MainFormClick);
       // 
-      // this.lblAvgCpu
+      // lblAvgCpu
       // 
       this.lblAvgCpu.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
       this.lblAvgCpu.Location = new System.Drawing.Point(162, 58);
@@ -384,7 +384,7 @@ namespace PCinfo
       this.lblAvgCpu.Text = "label3";
       this.lblAvgCpu.Click += new System.EventHandler(this.MainFormClick);
       // 
-      // this.lblCpu
+      // lblCpu
       // 
       this.lblCpu.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
       this.lblCpu.Location = new System.Drawing.Point(10, 110);
@@ -395,7 +395,7 @@ namespace PCinfo
       this.lblCpu.Text = "label4";
       this.lblCpu.Click += new System.EventHandler(this.MainFormClick);
       // 
-      // this.lblDown
+      // lblDown
       // 
       this.lblDown.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
       this.lblDown.Location = new System.Drawing.Point(10, 231);
@@ -406,7 +406,7 @@ namespace PCinfo
       this.lblDown.Text = "label4";
       this.lblDown.Click += new System.EventHandler(this.MainFormClick);
       // 
-      // this.lblAvgDown
+      // lblAvgDown
       // 
       this.lblAvgDown.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
       this.lblAvgDown.Location = new System.Drawing.Point(162, 179);
@@ -417,7 +417,7 @@ namespace PCinfo
       this.lblAvgDown.Text = "label3";
       this.lblAvgDown.Click += new System.EventHandler(this.MainFormClick);
       // 
-      // this.lblMinDown
+      // lblMinDown
       // 
       this.lblMinDown.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
       this.lblMinDown.Location = new System.Drawing.Point(162, 220);
@@ -428,7 +428,7 @@ namespace PCinfo
       this.lblMinDown.Text = "label2";
       this.lblMinDown.Click += new System.EventHandler(this.MainFormClick);
       // 
-      // this.lblMaxDown
+      // lblMaxDown
       // 
       this.lblMaxDown.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
       this.lblMaxDown.Location = new System.Drawing.Point(162, 131);
@@ -439,7 +439,7 @@ namespace PCinfo
       this.lblMaxDown.Text = "label1";
       this.lblMaxDown.Click += new System.EventHandler(this.MainFormClick);
       // 
-      // this.chartViewDown
+      // chartViewDown
       // 
       this.chartViewDown.BackColor = System.Drawing.Color.Black;
       this.chartViewDown.Enabled = false;
@@ -450,7 +450,7 @@ namespace PCinfo
       this.chartViewDown.Size = new System.Drawing.Size(150, 100);
       this.chartViewDown.TabIndex = 7;
       // 
-      // this.lblUp
+      // lblUp
       // 
       this.lblUp.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
       this.lblUp.Location = new System.Drawing.Point(200, 231);
@@ -461,7 +461,7 @@ namespace PCinfo
       this.lblUp.Text = "label4";
       this.lblUp.Click += new System.EventHandler(this.MainFormClick);
       // 
-      // this.lblAvgUp
+      // lblAvgUp
       // 
       this.lblAvgUp.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
       this.lblAvgUp.Location = new System.Drawing.Point(352, 179);
@@ -472,7 +472,7 @@ namespace PCinfo
       this.lblAvgUp.Text = "label3";
       this.lblAvgUp.Click += new System.EventHandler(this.MainFormClick);
       // 
-      // this.lblMinUp
+      // lblMinUp
       // 
       this.lblMinUp.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
       this.lblMinUp.Location = new System.Drawing.Point(352, 220);
@@ -483,7 +483,7 @@ namespace PCinfo
       this.lblMinUp.Text = "label2";
       this.lblMinUp.Click += new System.EventHandler(this.MainFormClick);
       // 
-      // this.lblMaxUp
+      // lblMaxUp
       // 
       this.lblMaxUp.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
       this.lblMaxUp.Location = new System.Drawing.Point(352, 131);
@@ -494,7 +494,7 @@ namespace PCinfo
       this.lblMaxUp.Text = "label1";
       this.lblMaxUp.Click += new System.EventHandler(this.MainFormClick);
       // 
-      // this.chartViewUp
+      // chartViewUp
       // 
       this.chartViewUp.BackColor = System.Drawing.Color.Black;
       this.chartViewUp.Enabled = false;
